@@ -1,0 +1,12 @@
+/// <summary>
+/// Each value is the atlas side length in pixels, and all are powers of two.
+/// </summary>
+public enum UFTAtlasSize
+{
+	_128 = 128,
+	_256 = 256,
+	_512 = 512,
+	_1024 = 1024,
+	_2048 = 2048,
+	_4096 = 4096
+}

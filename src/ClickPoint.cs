@@ -51,7 +51,7 @@ public class ClickPoint : MonoBehaviour {
                         Vector3 Point1 = ray.GetPoint(point);
                         Vector3 targetPos = Point1;
                         Vector3 newPos = ray.GetPoint(point);
-                        targetPosition = new Vector3(newPos.x, 0, newPos.z);
+                        targetPosition = new Vector3(newPos.x, newPos.y, newPos.z);
                         Quaternion q = Quaternion.LookRotation(targetPos - transform.position);
                         transform.rotation = q;
                         kt.doJumpingNow(targetPosition.x, 1, targetPosition.z);
@@ -68,7 +68,7 @@ public class ClickPoint : MonoBehaviour {
 						Vector3 targetPos = Point1;
 
 						Vector3 newPos = ray.GetPoint(point);
-						targetPosition = new Vector3(newPos.x, 0, newPos.z);
+						targetPosition = new Vector3(newPos.x, newPos.y, newPos.z);
 						Quaternion q = Quaternion.LookRotation(targetPos-transform.position);
 						transform.rotation=q;
 						kt.doJumpingNow(targetPosition.x,1,targetPosition.z);

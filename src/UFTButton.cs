@@ -4,6 +4,20 @@ public delegate void OnButtonClick (UFTButton button);
 public delegate void OnButtonHover (UFTButton button);
 
 /// <summary>
+/// A click on the button's collider goes to the one static handler, when one is set.
+/// </summary>
+public class UFTButton : MonoBehaviour {
+	
+	public static OnButtonClick onButtonClick;
+	
+	void OnMouseDown(){
+		if(onButtonClick != null){
+			onButtonClick(this);
+		}
+	}
+}
+
+/// <summary>
 /// Three rows of three anchors, top to bottom, each read left to right.
 /// </summary>
 public enum ScreenPosition{

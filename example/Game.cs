@@ -120,15 +120,20 @@ public static class Game
 		new GameObject("time_out").AddComponent<TimeOutScript>().backgroundEndGameMenuParse = endGameMenu;
 	}
 
-	static int Count(Type type) => UnityEngine.Object.FindObjectsOfType(type).Length;
+	/// <summary>How many there are in the scene, and where.</summary>
+	static string Where(Type type)
+	{
+		UnityEngine.Object[] found = UnityEngine.Object.FindObjectsOfType(type);
+		return found.Length + string.Concat(found.Select(c => " " + ((Component)c).transform.position));
+	}
 
 	public static string State()
 	{
 		GameObject player = GameObject.FindGameObjectWithTag("Player");
 		return $"level {Application.loadedLevelName} time {Time.time:F2} timeScale {Time.timeScale} " +
 			$"player {(player != null ? player.transform.position.ToString() : "none")} score {ScorePointCoroutine.YourCoin} " +
-			$"coinsLeft {PublicVar.CointCount} coins {Count(typeof(Coint))} timePlus {Count(typeof(TiimePlusScript))} " +
-			$"seconds {TimeOutScript.timeCountDown:F2} menu {(Count(typeof(ContainerPauseMenu)) > 0 ? "up" : "none")}";
+			$"coinsLeft {PublicVar.CointCount} coins {Where(typeof(Coint))} timePlus {Where(typeof(TiimePlusScript))} " +
+			$"seconds {TimeOutScript.timeCountDown:F2} menu {(UnityEngine.Object.FindObjectOfType(typeof(ContainerPauseMenu)) != null ? "up" : "none")}";
 	}
 
 	/// <summary>Runs n frames, holding the key through them and pressing it on the first.</summary>

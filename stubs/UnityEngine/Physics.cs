@@ -68,7 +68,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Moves the bodies, then sends OnTriggerEnter or OnCollisionEnter for each new contact,
-		/// pushes solid bodies apart, and sends OnTriggerExit when a trigger contact ends.
+		/// pushes solid bodies apart, and sends OnTriggerExit when a trigger contact ends. A contact
+		/// whose collider turns from trigger to solid, or back, is a new contact.
 		/// </summary>
 		internal static void step(float dt)
 		{

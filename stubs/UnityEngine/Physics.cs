@@ -116,9 +116,9 @@ namespace UnityEngine
 		{
 			int axis = o.x < o.y ? (o.x < o.z ? 0 : 2) : (o.y < o.z ? 1 : 2);
 			if (o[axis] <= 0) return;
-			BoxCollider other = mover.gameObject == a.gameObject ? b : a;
+			bool moverIsA = mover.gameObject == a.gameObject;
 			Vector3 push = Vector3.zero;
-			push[axis] = mover.transform.position[axis] >= other.middle[axis] ? o[axis] : -o[axis];
+			push[axis] = (moverIsA ? a : b).middle[axis] >= (moverIsA ? b : a).middle[axis] ? o[axis] : -o[axis];
 			mover.transform.position += push;
 			mover.velocity[axis] = 0;
 		}

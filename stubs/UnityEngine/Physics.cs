@@ -88,11 +88,11 @@ namespace UnityEngine
 					Rigidbody ra = a.GetComponent<Rigidbody>(), rb = b.GetComponent<Rigidbody>();
 					Vector3 o = overlap(a, b);
 					if (a.gameObject == b.gameObject || ra == null && rb == null || Math.Min(o.x, Math.Min(o.y, o.z)) < -touch) continue;
-					var key = (a, b, a.isTrigger || b.isTrigger);
-					if (!key.Item3) separate(a, b, ra != null && (rb == null || a.middle.y > b.middle.y) ? ra : rb, o);
+					var key = (a, b, trigger: a.isTrigger || b.isTrigger);
+					if (!key.trigger) separate(a, b, ra != null && (rb == null || a.middle.y > b.middle.y) ? ra : rb, o);
 					found.Add(key);
 					if (contacts.Contains(key)) continue;
-					if (key.Item3)
+					if (key.trigger)
 					{
 						Engine.sendAll(a.gameObject, "OnTriggerEnter", b);
 						Engine.sendAll(b.gameObject, "OnTriggerEnter", a);
@@ -133,9 +133,10 @@ namespace UnityEngine
 			foreach (BoxCollider c in Engine.all<BoxCollider>().Where(c => c.enabled))
 			{
 				float near = float.NegativeInfinity, far = float.PositiveInfinity;
+				Vector3 middle = c.middle;
 				for (int i = 0; i < 3; i++)
 				{
-					float from = origin[i] - c.middle[i], half = c.size[i] / 2;
+					float from = origin[i] - middle[i], half = c.size[i] / 2;
 					float t1 = (-half - from) / direction[i], t2 = (half - from) / direction[i];
 					near = Math.Max(near, Math.Min(t1, t2));
 					far = Math.Min(far, Math.Max(t1, t2));

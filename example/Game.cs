@@ -169,7 +169,7 @@ public static class Game
 				case "axis":
 					Input.axes["Horizontal"] = float.Parse(w[1]);
 					Input.axes["Vertical"] = float.Parse(w[2]);
-					Frames(int.Parse(w[3]), KeyCode.None);
+					Frames(int.Parse(w[3]), w.Length > 4 ? Enum.Parse<KeyCode>(w[4], true) : KeyCode.None);
 					break;
 				case "wait":
 					Frames(int.Parse(w[1]), KeyCode.None);

@@ -16,7 +16,7 @@ public class BtnMenuManagerOnPlay : MonoBehaviour {
 	void setOnUTFButton(UFTButton button){
 		if(button.name.Equals("menu_click.fw.png")){
 			// Zero time scale freezes physics and scaled-time updates while the pause menu is up;
-			// resume and replay set it back to 1.
+			// resume, replay and home set it back to 1.
 			Time.timeScale = 0;
 			// The flag stops repeated menu clicks from stacking backgrounds. EnemyScript also sets
 			// it on game over, so the pause background is not opened then.
@@ -26,6 +26,7 @@ public class BtnMenuManagerOnPlay : MonoBehaviour {
 			}
 			
 		} else if(button.name.Equals("home_click.fw.png")){
+			Time.timeScale = 1;
 			isShowCHild = false;
 			ContainerPauseMenu.destroyObject();
 			Application.LoadLevel(0);

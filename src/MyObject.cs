@@ -110,7 +110,7 @@ public class MyObject : MonoBehaviour
 
             bool isAddRandomPosition = false;
             int sumCount = jsonParseCoint.Count - 1;
-            int isRandomIndex = UnityEngine.Random.Range(0,sumCount);
+            int isRandomIndex = UnityEngine.Random.Range(0,sumCount + 1);
             Vector3 pos = new Vector3(jsonParseCoint[isRandomIndex][0].AsFloat, jsonParseCoint[isRandomIndex][1].AsFloat,
                 jsonParseCoint[isRandomIndex][2].AsFloat);
             Quaternion rot = Quaternion.identity;
@@ -158,7 +158,7 @@ public class MyObject : MonoBehaviour
             TiimePlusScript.DoCoroutine(TiimePlusScript.destroyStaticTimePlus());
         }
 
-        int isRandomTimePlusIndex = UnityEngine.Random.Range(0, 3);
+        int isRandomTimePlusIndex = UnityEngine.Random.Range(0, jsonParseTimePlus.Count);
         //TimePlus
         for (int i = 0; i < jsonParseTimePlus.Count; i++)
         {

@@ -105,7 +105,7 @@ public class katak : MonoBehaviour {
 						transform.Rotate (0, 35, 0);
 						setThisControll ("topright");
 					}
-					gameObject.transform.Translate (new Vector3 (-transform.position.x, 0, transform.position.z));
+					gameObject.transform.Translate (new Vector3 (-x, 0, z));
 				}
 				Debug.Log ("x positif dan z negatif" + saveX + " dan " + saveZ);
 			} else {//normal forward rotation

@@ -76,6 +76,12 @@ public class JobTests
 		Game.Command("wait 150");
 		Assert.False(player.GetComponent<katak>().isJumping);
 		Assert.Equal(start.y, player.transform.position.y, 0.01f);
+
+		// Right and backward in the air with D held: small steps, not a leap by the position.
+		Vector3 before = player.transform.position;
+		Game.Command("key space 1");
+		Game.Command("axis 1 -1 5 d");
+		Assert.True((player.transform.position - before).magnitude < 3);
 	}
 
 	[Fact]
@@ -110,6 +116,29 @@ public class JobTests
 		Assert.Equal(0, PublicVar.CointCount);
 		Game.Command("wait 80");
 		Assert.NotEmpty(All<Coint>());
+	}
+
+	[Fact]
+	public void EveryCoinSlotAndEveryTimeBonusPlaceIsDrawn()
+	{
+		Play();
+		Object.Destroy(enemy);
+		var slots = new System.Collections.Generic.HashSet<string>();
+		var places = new System.Collections.Generic.HashSet<string>();
+		for (int run = 0; run < 200 && (slots.Count < 9 || places.Count < 4); run++)
+		{
+			TimeOutScript.timeCountDown = 60;
+			Camera.main.GetComponent<MyObject>().doRecallCoin();
+			Game.Command("wait 76");
+			foreach (Coint coin in All<Coint>())
+			{
+				slots.Add(coin.transform.position.x.ToString("F0") + coin.transform.position.z.ToString("F0"));
+				Object.Destroy(coin.gameObject);
+			}
+			places.Add(All<TiimePlusScript>().Single().transform.position.ToString());
+		}
+		Assert.Equal(9, slots.Count);
+		Assert.Equal(4, places.Count);
 	}
 
 	[Fact]
@@ -240,6 +269,7 @@ public class JobTests
 		Game.Command("click 52 543");
 		Game.Command("click 537 300");
 		Assert.Equal("home", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]

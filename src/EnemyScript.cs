@@ -17,31 +17,30 @@ public class EnemyScript : MonoBehaviour {
 	
 	private Vector3 saveCurrentPositionBeforeAttact;
 	private bool isRaycast = false;
-	private int a = 0;
+	private int pijakanLandings = 0;
 	
 	public Animation anim;
 	
 	public GameObject backgroundEndGameMenuParse;
 	
 	void Update () {
-		// Despite the names, fwd is local up and left is local right. The rays reach 100 units up,
-		// 0.25 down and 0.32 to either side.
-		Vector3 fwd = transform.TransformDirection(Vector3.up);
-		Vector3 left = transform.TransformDirection(Vector3.right);
+		// The rays reach 100 units up, 0.25 down and 0.32 to either side.
+		Vector3 up = transform.TransformDirection(Vector3.up);
+		Vector3 right = transform.TransformDirection(Vector3.right);
 		
 		Debug.DrawRay(transform.position, Vector3.up*5f, Color.blue);
 		Debug.DrawRay(transform.position, -Vector3.up*5f, Color.green);
 		Debug.DrawRay(transform.position, Vector3.right*5f, Color.gray);
 		Debug.DrawRay(transform.position, -Vector3.right*5f, Color.grey);
 		
-        if (Physics.Raycast(transform.position, fwd, out hit_up, 100)){
+        if (Physics.Raycast(transform.position, up, out hit_up, 100)){
             UpObject = hit_up.collider.gameObject;
 			if(hit_up.collider.tag == "pijakan"){
 				Debug.Log("up");
 			}
 		}
 		
-        if (Physics.Raycast(transform.position, -fwd, out hit_down, 0.25f)){
+        if (Physics.Raycast(transform.position, -up, out hit_down, 0.25f)){
             DownObject = hit_down.collider.gameObject;
 			// isRaycast latches, so standing on a pijakan starts the return only once until the
 			// floor is touched again.
@@ -55,11 +54,11 @@ public class EnemyScript : MonoBehaviour {
 			} 
 		}
 		
-        if (Physics.Raycast(transform.position, left, out hit_right, 0.32f)){
+        if (Physics.Raycast(transform.position, right, out hit_right, 0.32f)){
             RightObject = hit_right.collider.gameObject;
 		}
 		
-        if (Physics.Raycast(transform.position, -left, out hit_left, 0.32f)){
+        if (Physics.Raycast(transform.position, -right, out hit_left, 0.32f)){
             LeftObject = hit_left.collider.gameObject;
 		}
 		
@@ -91,7 +90,7 @@ public class EnemyScript : MonoBehaviour {
 		  	 Vector3 relativePoint = transform.InverseTransformPoint(other.transform.position);
              // A negative local y means the pijakan is below the enemy, so it landed on top.
              if (relativePoint.y < 0){
-				a++;
+				pijakanLandings++;
 				isJumping = true;
 				StartCoroutine(combackToFloor(saveCurrentPositionBeforeAttact));
 			 }
@@ -106,7 +105,7 @@ public class EnemyScript : MonoBehaviour {
 		  }
 	}
 	
-	private IEnumerator combackToFloor(Vector3 playerPos){
+	private IEnumerator combackToFloor(Vector3 returnPos){
 		float rate = 1f;
 		float i = 0f;
 		// This wait uses scaled time, so it does not finish while timeScale is 0.
@@ -118,11 +117,11 @@ public class EnemyScript : MonoBehaviour {
 		    i += Time.deltaTime * rate;
 		    gameObject.transform.position = Vector3.Lerp(
                                           gameObject.transform.position,
-                                          playerPos, i);
+                                          returnPos, i);
 		    Vector3 enemyPos = gameObject.transform.position;
 		    // The 0.1 lift is added every frame on top of the lerp.
 		    enemyPos.y += 0.1f;
-		    if(enemyPos.x == playerPos.x ){
+		    if(enemyPos.x == returnPos.x ){
 				isJumping = false;
 				isPijakan = false;
 				StopCoroutine("enemyJump");

@@ -104,19 +104,17 @@ public class MyObject : MonoBehaviour
         var jsonParseCoint = SimpleJSON.JSONNode.Parse(positionCoint);
         var jsonParseTimePlus = SimpleJSON.JSONNode.Parse(TimePlusPosition);
         
-        UnityEngine.Random rnd = new UnityEngine.Random();
         for (int i = 0; i < jsonParseCoint.Count; i++)
         {
 
             bool isAddRandomPosition = false;
-            int sumCount = jsonParseCoint.Count - 1;
-            int isRandomIndex = UnityEngine.Random.Range(0,sumCount + 1);
-            Vector3 pos = new Vector3(jsonParseCoint[isRandomIndex][0].AsFloat, jsonParseCoint[isRandomIndex][1].AsFloat,
-                jsonParseCoint[isRandomIndex][2].AsFloat);
+            int randomIndex = UnityEngine.Random.Range(0, jsonParseCoint.Count);
+            Vector3 pos = new Vector3(jsonParseCoint[randomIndex][0].AsFloat, jsonParseCoint[randomIndex][1].AsFloat,
+                jsonParseCoint[randomIndex][2].AsFloat);
             Quaternion rot = Quaternion.identity;
             if (tempPosition.Count == 0)
             {
-                tempPosition.Add(isRandomIndex);
+                tempPosition.Add(randomIndex);
                 Instantiate(CoinScore, pos, rot);
                 
             }
@@ -125,7 +123,7 @@ public class MyObject : MonoBehaviour
                 // with the flag false.
                 for (int j = 0; j < tempPosition.Count; j++)
                 {
-                    if (isRandomIndex != tempPosition[j])
+                    if (randomIndex != tempPosition[j])
                     {
                         isAddRandomPosition = true;
                         continue;
@@ -133,7 +131,7 @@ public class MyObject : MonoBehaviour
                     else
                     {
                         isAddRandomPosition = false;
-                        tempTimePlusPosition.Add(isRandomIndex);
+                        tempTimePlusPosition.Add(randomIndex);
                         break;
                     }
                 }
@@ -141,7 +139,7 @@ public class MyObject : MonoBehaviour
                 // than slots can appear.
                 if (isAddRandomPosition)
                 {
-                    tempPosition.Add(isRandomIndex);
+                    tempPosition.Add(randomIndex);
                     Instantiate(CoinScore, pos, rot);
                     isAddRandomPosition = false;
                     // PublicVar.CointCount takes the number of distinct slots used so far in this
@@ -158,15 +156,15 @@ public class MyObject : MonoBehaviour
             TiimePlusScript.DoCoroutine(TiimePlusScript.destroyStaticTimePlus());
         }
 
-        int isRandomTimePlusIndex = UnityEngine.Random.Range(0, jsonParseTimePlus.Count);
+        int randomTimePlusIndex = UnityEngine.Random.Range(0, jsonParseTimePlus.Count);
         //TimePlus
         for (int i = 0; i < jsonParseTimePlus.Count; i++)
         {
-            Vector3 pos = new Vector3(jsonParseTimePlus[isRandomTimePlusIndex][0].AsFloat, jsonParseTimePlus[isRandomTimePlusIndex][1].AsFloat,
-                jsonParseTimePlus[isRandomTimePlusIndex][2].AsFloat);
+            Vector3 pos = new Vector3(jsonParseTimePlus[randomTimePlusIndex][0].AsFloat, jsonParseTimePlus[randomTimePlusIndex][1].AsFloat,
+                jsonParseTimePlus[randomTimePlusIndex][2].AsFloat);
             Quaternion rot = Quaternion.identity;
             // One pickup is placed, at the chosen index, and the loop stops.
-            if (isRandomTimePlusIndex == i)
+            if (randomTimePlusIndex == i)
             {
                 Instantiate(TimePlus, pos, rot);
                 break;

@@ -36,7 +36,7 @@ public class ClickPoint : MonoBehaviour {
 			// horizontal.
 			Plane plane = new Plane (Vector3.down, transform.position);
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
-			float point = 0.0f;
+			float rayDistance = 0.0f;
 
 
 			RaycastHit hit;
@@ -46,13 +46,10 @@ public class ClickPoint : MonoBehaviour {
                     onlyFirtsSetPosition = true;
                     if (hit.collider.tag == "pijakan")
                 {
-                    if (plane.Raycast(ray, out point))
+                    if (plane.Raycast(ray, out rayDistance))
                     {
-                        Vector3 Point1 = ray.GetPoint(point);
-                        Vector3 targetPos = Point1;
-                        Vector3 newPos = ray.GetPoint(point);
-                        targetPosition = new Vector3(newPos.x, newPos.y, newPos.z);
-                        Quaternion q = Quaternion.LookRotation(targetPos - transform.position);
+                        targetPosition = ray.GetPoint(rayDistance);
+                        Quaternion q = Quaternion.LookRotation(targetPosition - transform.position);
                         transform.rotation = q;
                         kt.doJumpingNow(targetPosition.x, 1, targetPosition.z);
 
@@ -60,16 +57,12 @@ public class ClickPoint : MonoBehaviour {
                 }
                 else
                 {
-                    if (plane.Raycast(ray, out point))
+                    if (plane.Raycast(ray, out rayDistance))
 					{
 
 
-						Vector3 Point1 = ray.GetPoint(point);
-						Vector3 targetPos = Point1;
-
-						Vector3 newPos = ray.GetPoint(point);
-						targetPosition = new Vector3(newPos.x, newPos.y, newPos.z);
-						Quaternion q = Quaternion.LookRotation(targetPos-transform.position);
+						targetPosition = ray.GetPoint(rayDistance);
+						Quaternion q = Quaternion.LookRotation(targetPosition-transform.position);
 						transform.rotation=q;
 						kt.doJumpingNow(targetPosition.x,1,targetPosition.z);
 					}

@@ -41,9 +41,9 @@ public class Coint : MonoBehaviour {
 			  	    // MyObject.
 			  	    if(PublicVar.CointCount == 0 ){
 					    cam = GameObject.FindGameObjectWithTag("MainCamera");
-						var a = cam.GetComponent<Camera>();
-						MyObject b = (MyObject)a.GetComponent(typeof(MyObject));
-						b.doRecallCoin();
+						var mainCamera = cam.GetComponent<Camera>();
+						MyObject coinSpawner = (MyObject)mainCamera.GetComponent(typeof(MyObject));
+						coinSpawner.doRecallCoin();
 					}
 					
 					// The coin is removed only after the count check, so each collision counts it
@@ -61,9 +61,9 @@ public class Coint : MonoBehaviour {
 					 
 			  	    if(PublicVar.CointCount == 0 ){
 					    cam = GameObject.FindGameObjectWithTag("MainCamera");
-						var a = cam.GetComponent<Camera>();
-						MyObject b = (MyObject)a.GetComponent(typeof(MyObject));
-						b.doRecallCoin();
+						var mainCamera = cam.GetComponent<Camera>();
+						MyObject coinSpawner = (MyObject)mainCamera.GetComponent(typeof(MyObject));
+						coinSpawner.doRecallCoin();
 					}
 					
 					DestroyObject(gameObject);
@@ -85,9 +85,9 @@ public class Coint : MonoBehaviour {
 					 
 			  	    if(PublicVar.CointCount == 0 ){
 					    cam = GameObject.FindGameObjectWithTag("MainCamera");
-						var a = cam.GetComponent<Camera>();
-						MyObject b = (MyObject)a.GetComponent(typeof(MyObject));
-						b.doRecallCoin();
+						var mainCamera = cam.GetComponent<Camera>();
+						MyObject coinSpawner = (MyObject)mainCamera.GetComponent(typeof(MyObject));
+						coinSpawner.doRecallCoin();
 					}
 					
 					DestroyObject(gameObject);

@@ -44,10 +44,10 @@ public class ContainerPauseMenu : MonoBehaviour {
 	/// The list of renderers includes this object's own.
 	/// </summary>
 	public void showHideChildren(bool option){
-		Renderer[] a = GetComponentsInChildren<Renderer>();
+		Renderer[] renderers = GetComponentsInChildren<Renderer>();
 		
-		foreach (Renderer i in a){
-			i.enabled = option;
+		foreach (Renderer childRenderer in renderers){
+			childRenderer.enabled = option;
 		}
 	}
 }

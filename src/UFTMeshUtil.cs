@@ -53,14 +53,14 @@ public class UFTMeshUtil : MonoBehaviour
 			
 		mesh.RecalculateBounds();
 		mesh.RecalculateNormals();
-		meshFilter.sharedMesh = (Mesh)mesh;
+		meshFilter.sharedMesh = mesh;
 		return obj;
 	}
 	
 	//get editor and in-game mesh
 	public static Mesh getObjectMesh(GameObject gameObject)
 	{
-		MeshFilter meshFilter = gameObject.GetComponent<MeshFilter>() as MeshFilter;
+		MeshFilter meshFilter = gameObject.GetComponent<MeshFilter>();
 		// Reading .mesh makes a per-object copy, so in the editor the shared mesh is returned
 		// instead.
 		return Application.isEditor ? meshFilter.sharedMesh : meshFilter.mesh;

@@ -7,13 +7,13 @@ public class BtnMenuManagerOnPlay : MonoBehaviour {
 	public static bool isShowCHild = false;
 	
 	void SetOnButtonClick(UFTButton button){
-		setOnUTFButton(button);
+		setOnUFTButton(button);
 	}
 	
 	void SetOnButtonHover(UFTButton button){
 	}
 	
-	void setOnUTFButton(UFTButton button){
+	void setOnUFTButton(UFTButton button){
 		if(button.name.Equals("menu_click.fw.png")){
 			// Zero time scale freezes physics and scaled-time updates while the pause menu is up;
 			// resume, replay and home set it back to 1.

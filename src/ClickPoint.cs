@@ -9,7 +9,7 @@ public class ClickPoint : MonoBehaviour {
 	public int speed = 30;
 	public int smooth;
 	public bool onlyFirtsSetPosition=true;
-	private Jumping kt;
+	private Jumping jumping;
 	private GameObject player;
 	private bool isAction = false;
 	private bool idle = false;
@@ -21,7 +21,7 @@ public class ClickPoint : MonoBehaviour {
 		isAction = false;//set calculate to false
 		// An object tagged Player that has a Jumping component is required, or a tap throws.
 		player = GameObject.FindGameObjectWithTag("Player");
-		kt = (Jumping)player.GetComponent (typeof(Jumping));
+		jumping = (Jumping)player.GetComponent (typeof(Jumping));
 	}
 	
 	// Update is called once per frame
@@ -51,7 +51,7 @@ public class ClickPoint : MonoBehaviour {
                         targetPosition = ray.GetPoint(rayDistance);
                         Quaternion q = Quaternion.LookRotation(targetPosition - transform.position);
                         transform.rotation = q;
-                        kt.doJumpingNow(targetPosition.x, 1, targetPosition.z);
+                        jumping.doJumpingNow(targetPosition.x, 1, targetPosition.z);
 
                     }
                 }
@@ -64,7 +64,7 @@ public class ClickPoint : MonoBehaviour {
 						targetPosition = ray.GetPoint(rayDistance);
 						Quaternion q = Quaternion.LookRotation(targetPosition-transform.position);
 						transform.rotation=q;
-						kt.doJumpingNow(targetPosition.x,1,targetPosition.z);
+						jumping.doJumpingNow(targetPosition.x,1,targetPosition.z);
 					}
 				}
 

@@ -14,11 +14,11 @@ public class PointCapture : MonoBehaviour {
 	RaycastHit hit;
 
 	private GameObject player;
-	private Jumping kt;
+	private Jumping jumping;
 	// Use this for initialization
 	void Start () {
 		player = GameObject.FindGameObjectWithTag("Player");
-		kt = (Jumping)player.GetComponent (typeof(Jumping));
+		jumping = (Jumping)player.GetComponent (typeof(Jumping));
 	}
 	
 	// Update is called once per frame
@@ -27,7 +27,7 @@ public class PointCapture : MonoBehaviour {
 		if (Input.GetKey(KeyCode.Mouse0))
 		{
 			CastRayToWorld();
-			kt.doJumpingNow(point.x,point.y,point.z);
+			jumping.doJumpingNow(point.x,point.y,point.z);
 		}
 		
 	}

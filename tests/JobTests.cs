@@ -132,7 +132,7 @@ public class JobTests
 			Game.Command("wait 76");
 			foreach (Coint coin in All<Coint>())
 			{
-				slots.Add(coin.transform.position.x.ToString("F0") + coin.transform.position.z.ToString("F0"));
+				slots.Add(coin.transform.position.x.ToString("F0") + " " + coin.transform.position.z.ToString("F0"));
 				Object.Destroy(coin.gameObject);
 			}
 			places.Add(All<TiimePlusScript>().Single().transform.position.ToString());
